@@ -12,20 +12,20 @@ namespace Client
         public static short[] tabY;
 
         /// <summary>
-        /// A struct, so changes through a copy never reach heropoint; assign heropoint.X3 directly.
+        /// A struct, so changes through a copy never reach heropoint; assign heropoint.X2 directly.
         /// </summary>
         public struct TSelfCoord
         {
             int X;
-            public int X3
+            public int X2
             {
                 get { return X; }
                 set
                 {
                     // Checks the trigger at the hero's current cell before X is overwritten, so it
                     // flags the tile being left, not the one being entered. Trig is indexed [Y, X]
-                    // and must be allocated before any assignment to X3.
-                    if (WorldMap.trig[heropoint.Y, heropoint.X3].enable && !WorldMap.trig[heropoint.Y, heropoint.X3].passed)
+                    // and must be allocated before any assignment to X2.
+                    if (WorldMap.trig[heropoint.Y, heropoint.X2].enable && !WorldMap.trig[heropoint.Y, heropoint.X2].passed)
                     {
                         // Only raises the flag; nothing here clears runTrig or marks the trigger
                         // passed.
