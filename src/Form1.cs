@@ -126,8 +126,8 @@ namespace Client
        public short wmapX;
        public short wmapY;
 
-       Bitmap uBitmap = new Bitmap(@"bmp\bkg.png"); //разворот изображения
-       Bitmap dBitmap = new Bitmap(@"bmp\mask.png"); //битмап маски
+       Bitmap uBitmap = new Bitmap(@"bmp/bkg.png"); //разворот изображения
+       Bitmap dBitmap = new Bitmap(@"bmp/mask.png"); //битмап маски
        
        //Шрифты
        Font Arial16Font = new Font("Arial", 16);
@@ -1115,7 +1115,7 @@ namespace Client
                     // walkable (transp 1) so that cells without stuff pass the pathfinding and
                     // click checks. Item 255 gets the background image used off-map.
                     Item[255].file = "bmp\\bkg.png";
-                    Item[255].Bitmap = new Bitmap("bmp\\bkg.png");
+                    Item[255].Bitmap = new Bitmap("bmp/bkg.png");
                     Item[255].Bitmap.MakeTransparent(transp);
                     Stuff[255].transp = 1;
                 }
@@ -2135,19 +2135,19 @@ namespace Client
                     textline[i] = strline;
                 }
             }
-            icons[0] = new Bitmap(@"bmp\Background\move.png");
-            icons[1] = new Bitmap(@"bmp\Background\info.png");
-            icons[2] = new Bitmap(@"bmp\Background\throw.png");
-            icons[3] = new Bitmap(@"bmp\Background\sneak.png");
-            icons[4] = new Bitmap(@"bmp\Background\talk.png");
-            icons[5] = new Bitmap(@"bmp\Background\heal.png");
-            icons[6] = new Bitmap(@"bmp\Background\steal.png");
-            icons[7] = new Bitmap(@"bmp\Background\use.png");
-            icons[8] = new Bitmap(@"bmp\Background\break.png");
-            icons[9] = new Bitmap(@"bmp\Background\res.png");
-            icons[10] = new Bitmap(@"bmp\mapa.png");
-            icons[11] = new Bitmap(@"bmp\Background\avatar1.png");
-            icons[12] = new Bitmap(@"bmp\Background\charscr.png");
+            icons[0] = new Bitmap(@"bmp/Background/move.png");
+            icons[1] = new Bitmap(@"bmp/Background/info.png");
+            icons[2] = new Bitmap(@"bmp/Background/throw.png");
+            icons[3] = new Bitmap(@"bmp/Background/sneak.png");
+            icons[4] = new Bitmap(@"bmp/Background/talk.png");
+            icons[5] = new Bitmap(@"bmp/Background/heal.png");
+            icons[6] = new Bitmap(@"bmp/Background/steal.png");
+            icons[7] = new Bitmap(@"bmp/Background/use.png");
+            icons[8] = new Bitmap(@"bmp/Background/break.png");
+            icons[9] = new Bitmap(@"bmp/Background/res.png");
+            icons[10] = new Bitmap(@"bmp/mapa.png");
+            icons[11] = new Bitmap(@"bmp/Background/avatar1.png");
+            icons[12] = new Bitmap(@"bmp/Background/charscr.png");
             // The timer below raises Elapsed on a pool thread, and game_time and mainscr_time run
             // there. Cross-thread checks are turned off so that thread can touch the controls.
             Control.CheckForIllegalCrossThreadCalls = false;
