@@ -65,7 +65,6 @@ namespace Client
 			this.label1.ForeColor = System.Drawing.Color.Peru;
 			this.label1.Location = new System.Drawing.Point(3, 3);
 			this.label1.MaximumSize = new System.Drawing.Size(300, 0);
-			this.label1.MinimumSize = new System.Drawing.Size(20, 20);
 			this.label1.Name = "label1";
 			this.label1.Size = new System.Drawing.Size(20, 20);
 			this.label1.TabIndex = 0;
