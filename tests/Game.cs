@@ -1,0 +1,107 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// Запуск игры и управление ею так, как это делают окно и таймеры программы.
+    /// </summary>
+    static class Game
+    {
+        // Окно показывается как в Program.Main; таймер логики останавливается, время идёт через game_time.
+        public static Form1 Start()
+        {
+            var form = new Form1();
+            form.Show();
+            Form1.aTimer.Stop();
+            return form;
+        }
+
+        public static Form1 Open(string map, byte point = 1)
+        {
+            var form = Start();
+            form.openmap(map, point);
+            return form;
+        }
+
+        public static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        public static bool Walking(Form1 form)
+        {
+            return Get<Bot.Tpath>(form, "curentpath").Solved;
+        }
+
+        // Центр клетки (строка, колонка) на экране при текущей камере.
+        public static int X(Form1 form, int row, int col)
+        {
+            return (col - form.CameraX) * 64 + (row % 2) * 32;
+        }
+
+        public static int Y(Form1 form, int row, int col)
+        {
+            return (row - form.CameraY) / 2 * 32 + (row % 2) * 16;
+        }
+
+        public static void Click(Form1 form, int row, int col, MouseButtons button)
+        {
+            form.game_move(X(form, row, col), Y(form, row, col));
+            form.game_click(button, X(form, row, col), Y(form, row, col));
+        }
+
+        // Пункт меню правой кнопки: 1 - левый верхний, 2 - правый верхний, 3 - левый нижний, 4 - правый нижний.
+        public static void Menu(Form1 form, int row, int col, int item)
+        {
+            Click(form, row, col, MouseButtons.Right);
+            int x = X(form, row, col) + (item % 2 == 1 ? -20 : 20);
+            int y = Y(form, row, col) + (item <= 2 ? -20 : 20);
+            form.game_move(x, y);
+            form.game_click(MouseButtons.Left, x, y);
+        }
+
+        // Шаги логики до конца пути и ещё несколько, как тики aTimer.
+        public static void Walk(Form1 form)
+        {
+            for (int i = 0; i < 400 && Walking(form); i++)
+                form.game_time();
+            form.game_time();
+        }
+
+        // Даёт поработать timer1 (перерисовка и скрипты триггеров) до выполнения условия.
+        public static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        // Пока открыт модальный Form2, act получает его, как только он показан.
+        public static void WhenSheetOpens(Action<Form2> act)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var sheet = Application.OpenForms.OfType<Form2>().FirstOrDefault();
+                if (sheet == null || !sheet.Visible) return;
+                timer.Stop();
+                try { act(sheet); }
+                finally { if (sheet.Visible) sheet.Close(); }
+            };
+            timer.Start();
+        }
+
+        public static void Press(Control c)
+        {
+            ((Button)c).PerformClick();
+        }
+    }
+}
