@@ -2032,11 +2032,11 @@ namespace Client
             int xx = X - xfrom;
             int yy = Y - yfrom;
             wsel.x = -1; wsel.y = -1;
-            if (xx < 0 || xx > icons[10].Width)
+            if (xx < 0 || xx >= icons[10].Width)
              {
               return;
              }
-            if (yy < 0 || yy > icons[10].Height) 
+            if (yy < 0 || yy >= icons[10].Height) 
              {
               return;
              }
@@ -2081,7 +2081,7 @@ namespace Client
                 switch (wmap[wsel.y, wsel.x].type)
                  {
                    case 1:
-                        com = 70;
+                        com = 72;
                         break;
                    case 2:
                         com = 73;
