@@ -353,7 +353,7 @@ namespace Client {
             }
             // Clicking the experience bar shows how much experience is left to the next level.
             if (e.X > 280 && e.X<388 && e.Y>41 && e.Y<61) {
-                label10.Text = check.textline[61] + (Player.exptable[Convert.ToInt32(Player.Level)] - Player.Exp).ToString();
+                label11_Click(sender, e);
             }
         }
 
