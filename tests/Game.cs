@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -84,19 +85,30 @@ namespace Client.Tests
             }
         }
 
-        // Пока открыт модальный Form2, act получает его, как только он показан.
-        public static void WhenSheetOpens(Action<Form2> act)
+        // open показывает модальный Form2; act получает его, как только он показан, и закрывает, если тот ещё открыт.
+        public static void WithSheet(Action open, Action<Form2> act)
         {
+            Exception error = new Exception("Form2 не открылся");
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 var sheet = Application.OpenForms.OfType<Form2>().FirstOrDefault();
                 if (sheet == null || !sheet.Visible) return;
                 timer.Stop();
+                error = null;
                 try { act(sheet); }
+                catch (Exception ex) { error = ex; }
                 finally { if (sheet.Visible) sheet.Close(); }
             };
             timer.Start();
+            open();
+            timer.Dispose();
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        public static void Call(object o, string method, params object[] args)
+        {
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
         public static void Press(Control c)

@@ -21,21 +21,17 @@ namespace Client.Tests
                 form.mainscr_mouseclick(60, 210);
                 form.mainscr_mousemove(120, 300);
                 Assert.Equal(91, form.selit);
-                string emptyBox = null, noName = null;
-                bool stayed = false;
-                Game.WhenSheetOpens(sheet =>
+                Game.WithSheet(() => form.mainscr_mouseclick(120, 300), sheet =>
                 {
-                    emptyBox = sheet.Controls["textBox1"].Visible ? sheet.Controls["textBox1"].Text : null;
+                    Assert.True(sheet.Controls["textBox1"].Visible);
+                    Assert.Equal("", sheet.Controls["textBox1"].Text);
                     Game.Press(sheet.Controls["button1"]);
-                    noName = sheet.Controls["label10"].Text;
-                    stayed = sheet.Visible;
+                    Assert.Equal("ВВЕДИТЕ ИМЯ!", sheet.Controls["label10"].Text);
+                    Assert.True(sheet.Visible);
                     sheet.Controls["textBox1"].Text = "Иван";
                     Game.Press(sheet.Controls["button1"]);
+                    Assert.False(sheet.Visible);
                 });
-                form.mainscr_mouseclick(120, 300);
-                Assert.Equal("", emptyBox);
-                Assert.Equal("ВВЕДИТЕ ИМЯ!", noName);
-                Assert.True(stayed);
                 Assert.Equal("Иван", Player.Name);
                 form.mainscr_mousemove(120, 300);
                 Assert.Equal(92, form.selit);
@@ -211,16 +207,20 @@ namespace Client.Tests
                 int h = form.ClientSize.Height;
                 foreach (char key in new[] { '\0', 'c' })
                 {
-                    bool paused = false;
-                    Game.WhenSheetOpens(sheet => { paused = Bot.Pause; Game.Press(sheet.Controls["button1"]); });
-                    if (key == '\0')
+                    Game.WithSheet(() =>
                     {
-                        form.game_move(50, h - 160);
-                        form.game_click(MouseButtons.Left, 50, h - 160);
-                    }
-                    else
-                        KeyPress(form, key);
-                    Assert.True(paused);
+                        if (key == '\0')
+                        {
+                            form.game_move(50, h - 160);
+                            form.game_click(MouseButtons.Left, 50, h - 160);
+                        }
+                        else
+                            KeyPress(form, key);
+                    }, sheet =>
+                    {
+                        Assert.True(Bot.Pause);
+                        Game.Press(sheet.Controls["button1"]);
+                    });
                     Assert.False(Bot.Pause);
                 }
                 form.game_move(50, h - 40);
@@ -244,10 +244,9 @@ namespace Client.Tests
             }
         }
 
-        static void KeyPress(Form1 form, char key)
+        internal static void KeyPress(Form1 form, char key)
         {
-            typeof(Form1).GetMethod("Form1_KeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(form, new object[] { form, new KeyPressEventArgs(key) });
+            Game.Call(form, "Form1_KeyPress", form, new KeyPressEventArgs(key));
         }
 
         // J13: тестовое меню, Mapa - деревня с первой точки.
