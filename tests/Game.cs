@@ -30,6 +30,16 @@ namespace Client.Tests
             return form;
         }
 
+        // Пункты меню (x = 60) по их высоте, по порядку.
+        public static void MainMenu(Form1 form, params int[] ys)
+        {
+            foreach (int y in ys)
+            {
+                form.mainscr_mousemove(60, y);
+                form.mainscr_mouseclick(60, y);
+            }
+        }
+
         public static T Get<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);

@@ -255,11 +255,7 @@ namespace Client.Tests
         {
             using (var form = Game.Start())
             {
-                foreach (int y in new[] { 300, 270, 240 })
-                {
-                    form.mainscr_mousemove(60, y);
-                    form.mainscr_mouseclick(60, y);
-                }
+                Game.MainMenu(form, 300, 270, 240);
                 Assert.StartsWith("Накуй", WorldMap.namaeva);
                 Assert.Equal(4, Bot.heropoint.Y);
                 Assert.Equal(4, Bot.heropoint.X2);

@@ -115,7 +115,7 @@ namespace Client.Tests
 
         static int Sel(Form1 form, string axis)
         {
-            object sel = typeof(Form1).GetField("sel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            object sel = Game.Get<object>(form, "sel");
             return (int)sel.GetType().GetField(axis).GetValue(sel);
         }
 

@@ -109,11 +109,7 @@ namespace Client.Tests
         {
             using (var form = Game.Start())
             {
-                foreach (int y in new[] { 300, 270 })
-                {
-                    form.mainscr_mousemove(60, y);
-                    form.mainscr_mouseclick(60, y);
-                }
+                Game.MainMenu(form, 300, 270);
                 form.mainscr_mousemove(60, 210);
                 Game.WithSheet(() => form.mainscr_mouseclick(60, 210), sheet =>
                 {
@@ -142,11 +138,7 @@ namespace Client.Tests
         {
             using (var form = Game.Start())
             {
-                foreach (int y in new[] { 300, 270, 270 })
-                {
-                    form.mainscr_mousemove(60, y);
-                    form.mainscr_mouseclick(60, y);
-                }
+                Game.MainMenu(form, 300, 270, 270);
                 Assert.Equal(2, Game.Get<byte>(form, "mainscr"));
                 using (var shot = new Bitmap(form.ClientSize.Width, form.ClientSize.Height))
                 using (var g = Graphics.FromImage(shot))
@@ -208,28 +200,21 @@ namespace Client.Tests
             }
         }
 
-        // Полоса подсказки под картой: как её рисует world_paint (text == null) или как выглядел бы текст без неё.
+        // Полоса подсказки под картой, как её рисует world_paint; с text - мышь уводится с картинки,
+        // а text рисуется на месте подсказки.
         static string Hover(Form1 form, string text)
         {
             using (var shot = new Bitmap(form.ClientSize.Width, form.ClientSize.Height))
             using (var g = Graphics.FromImage(shot))
             {
-                object wsel = Game.Get<object>(form, "wsel");
-                if (text != null)
-                {
-                    var empty = wsel.GetType();
-                    object none = System.Activator.CreateInstance(empty);
-                    empty.GetField("x").SetValue(none, -1);
-                    empty.GetField("y").SetValue(none, -1);
-                    typeof(Form1).GetField("wsel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, none);
-                }
-                form.world_paint(g);
-                typeof(Form1).GetField("wsel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, wsel);
                 int y = form.icons[10].Height + 120;
+                if (text != null)
+                    form.world_move(0, 0);
+                form.world_paint(g);
                 if (text != null)
                     g.DrawString(text, new Font("Arial", 12), new SolidBrush(Color.AliceBlue), form.ClientSize.Width / 2 - form.icons[10].Width / 2, y);
                 var sb = new System.Text.StringBuilder();
-                for (int x = 0; x < shot.Width; x += 1)
+                for (int x = 0; x < shot.Width; x++)
                     for (int dy = 0; dy < 20; dy += 2)
                         sb.Append(shot.GetPixel(x, y + dy).ToArgb() == shot.GetPixel(0, y).ToArgb() ? '.' : '#');
                 return sb.ToString();
