@@ -137,7 +137,7 @@ namespace Client.Tests
             using (var form = Game.Open(Forest))
             {
                 Game.Menu(form, 8, 6, 2);
-                Assert.Equal("Старый дубовый сундук, окованный железом.\n", form.label1.Text);
+                Assert.Equal("Старый дубовый сундук, окован железом.\n", form.label1.Text);
                 form.label1.Text = "";
                 Game.Menu(form, 8, 6, 1);
                 Assert.Equal("", form.label1.Text);
@@ -153,7 +153,7 @@ namespace Client.Tests
                 Assert.Equal(2, form.stuffnakui[9, 6]);
                 Game.Menu(form, 8, 6, 3);
                 Game.Walk(form);
-                Assert.EndsWith("Сундук пуст.\nВы разбили сундук. Щепки разлетелись по траве.\nСундук уже разбит.\n", form.label1.Text);
+                Assert.EndsWith("Сундук пуст.\nВы разбили сундук. Щепки легли на траву.\nСундук уже разбит.\n", form.label1.Text);
             }
         }
 

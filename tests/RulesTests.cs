@@ -22,8 +22,8 @@ namespace Client.Tests
                 Assert.Equal(@"maps\mapa.map", WorldMap.mapline[6]);
                 Assert.Equal("Сундук пуст.", WorldMap.mapline[2]);
                 form.openmap(@"maps\mapa.map", 1);
-                Assert.Equal(new byte[] { 13, 10, 5, 1, 14, 10, 5, 2, 7, 3, 0, 0, 1, 10, 5, 1, 4, 14, 8, 1 }, Bot.Sprites[10, 5].use);
-                Assert.Equal(new byte[] { 13, 10, 5, 4, 7, 5, 0, 0, 1, 10, 5, 2, 2, 1, 2, 0, 3, 16, 3, 255 }, Bot.Sprites[10, 5].attak);
+                Assert.Equal(new byte[] { 13, 10, 5, 1, 14, 10, 5, 2, 7, 3, 0, 0, 7, 4, 0, 0, 1, 10, 5, 1, 4, 14, 8, 1 }, Bot.Sprites[10, 5].use);
+                Assert.Equal(new byte[] { 13, 10, 5, 5, 7, 6, 0, 0, 7, 7, 0, 0, 1, 10, 5, 2, 2, 1, 2, 0, 3, 16, 3, 255 }, Bot.Sprites[10, 5].attak);
                 Assert.Equal(1, Bot.Sprites[16, 3].SpriteType);
             }
         }
