@@ -154,6 +154,8 @@ namespace Client.Tests
                 Game.Menu(form, 8, 6, 3);
                 Game.Walk(form);
                 Assert.EndsWith("Сундук пуст.\nВы разбили сундук. Щепки легли на траву.\nСундук уже разбит.\n", form.label1.Text);
+                // Каждое сообщение - одна строка лога: перенесённая строка растягивает label1 до MaximumSize.
+                Assert.True(form.label1.Width < form.label1.MaximumSize.Width);
             }
         }
 

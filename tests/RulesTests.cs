@@ -40,6 +40,7 @@ namespace Client.Tests
                 form.RunScript(Bot.Sprites[10, 5].attak);
                 Assert.Equal(2, Bot.actionT[1]);
                 Assert.Equal(255, form.sprnakui[16, 3]);
+                Assert.True(form.label1.Width < form.label1.MaximumSize.Width);
                 form.RunScript(new byte[] { 5, 6, 6, 2 });
                 Assert.Equal(2, form.stuffnakui[6, 6]);
                 form.label1.Text = "";
