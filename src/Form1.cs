@@ -2148,8 +2148,8 @@ namespace Client
             icons[10] = new Bitmap(@"bmp/mapa.png");
             icons[11] = new Bitmap(@"bmp/Background/avatar1.png");
             icons[12] = new Bitmap(@"bmp/Background/charscr.png");
-            // The timer below raises Elapsed on a pool thread, and game_time and mainscr_time run
-            // there. Cross-thread checks are turned off so that thread can touch the controls.
+            // The timer below raises Elapsed on the form's own thread (SynchronizingObject), so
+            // game_time and mainscr_time run there as timer1 does. Cross-thread checks stay off.
             Control.CheckForIllegalCrossThreadCalls = false;
             loaddbs();
             //Считываем карту мира
@@ -2210,6 +2210,7 @@ namespace Client
                 Player.Heal = 1;
                 aTimer = new System.Timers.Timer(10000);
                 aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
+                aTimer.SynchronizingObject = this;
                 aTimer.Interval = 40;
                 aTimer.Enabled = true;
                 trigger.noSave = true;//Ненужно в начале
@@ -2217,7 +2218,7 @@ namespace Client
          }//Using win1251 Encoding
       }
         /// <summary>
-        /// Runs on a thread-pool thread, not the UI thread. The menu animation runs only on screen
+        /// Raised on the form's thread (aTimer.SynchronizingObject). The menu animation runs only on screen
         /// 0, and game logic only on screen 1 while not paused.
         /// </summary>
         private void OnTimedEvent(object source, ElapsedEventArgs e)
