@@ -159,6 +159,24 @@ namespace Client.Tests
             }
         }
 
+        // aTimer ведёт логику на потоке окна: скрипт сундука пишет в лог тем же потоком, что рисует.
+        [Fact]
+        public void LogicTimerRunsScriptsOnTheWindowThread()
+        {
+            using (var form = Game.Open(Forest))
+            {
+                Game.Menu(form, 8, 6, 1);
+                Game.Walk(form);
+                int thread = 0;
+                form.label1.TextChanged += (s, e) => thread = System.Threading.Thread.CurrentThread.ManagedThreadId;
+                Game.Menu(form, 8, 6, 1);
+                Form1.aTimer.Start();
+                Game.Pump(() => thread != 0);
+                Form1.aTimer.Stop();
+                Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, thread);
+            }
+        }
+
         // J9: поговорить, лечить и украсть ведут героя к NPC.
         [Fact]
         public void ActorMenuWalksUpToTheActor()
