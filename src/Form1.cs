@@ -2218,7 +2218,7 @@ namespace Client
          }//Using win1251 Encoding
       }
         /// <summary>
-        /// Raised on the form's thread (aTimer.SynchronizingObject). The menu animation runs only on screen
+        /// Raised on the form's thread (SynchronizingObject). The menu animation runs only on screen
         /// 0, and game logic only on screen 1 while not paused.
         /// </summary>
         private void OnTimedEvent(object source, ElapsedEventArgs e)

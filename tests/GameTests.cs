@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -168,12 +169,12 @@ namespace Client.Tests
                 Game.Menu(form, 8, 6, 1);
                 Game.Walk(form);
                 int thread = 0;
-                form.label1.TextChanged += (s, e) => thread = System.Threading.Thread.CurrentThread.ManagedThreadId;
+                form.label1.TextChanged += (s, e) => thread = Thread.CurrentThread.ManagedThreadId;
                 Game.Menu(form, 8, 6, 1);
                 Form1.aTimer.Start();
                 Game.Pump(() => thread != 0);
                 Form1.aTimer.Stop();
-                Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, thread);
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread);
             }
         }
 
