@@ -333,8 +333,9 @@ namespace Client
             int d = 0;
             // mind holds the smallest wave number at which the target was seen next to a reached
             // cell but was itself blocked. It lets the hero walk up to an occupied target, which
-            // is how the use, talk and break actions reach their object.
-            int mind = 45;
+            // is how the use, talk and break actions reach their object. It starts at 40, so a
+            // target first seen at wave 40, whose index would not fit the 40 waypoints, is not near.
+            int mind = 40;
             while (!sol && d < 40)
              {
               d = d + 1;
@@ -526,8 +527,9 @@ namespace Client
               int l = 0;
             // When solved, the target holds wave number d, and points = d makes the last waypoint
             // index equal the target. When only adjacent, the target gets index mind, but points
-            // stops at mind-1, so the hero halts next to the blocked cell.
-            if (sol)
+            // stops at mind-1, so the hero halts next to the blocked cell. A target solved only at
+            // wave 40 would need index 40, past the waypoints, so it takes the near path.
+            if (sol && d < 40)
               {
                   l = d; //номер последней точки =кол-во точек
                   path.points = d; 

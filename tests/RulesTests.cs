@@ -90,6 +90,18 @@ namespace Client.Tests
                     form.mapanakui[n[0], n[1]] = 2;
                 Assert.False(form.pathfind(4, 4, 8, 14).Solved);
                 Assert.False(form.pathfind(4, 3, 4, 19).Solved);
+                // Коридор от (2,1): (3,3) в 39 шагах, (2,3) в 40, и к ней ведут две клетки; 40 шагов в путь не входят.
+                for (int r = 0; r <= form.mapY; r++)
+                    for (int c = 0; c <= form.mapX; c++)
+                    {
+                        bool way = c == 1 && r >= 2 && r <= 21 || c == 3 && r >= 2 && r <= 20 || c == 2 && (r == 3 || r == 21 || r == 22);
+                        form.mapanakui[r, c] = (short)(way ? 0 : 2);
+                        form.stuffnakui[r, c] = form.actnakui[r, c] = 255;
+                    }
+                Assert.Equal(39, form.pathfind(1, 2, 3, 3).points);
+                Assert.False(form.pathfind(1, 2, 3, 2).Solved);
+                form.sprnakui[2, 3] = 2;
+                Assert.False(form.pathfind(1, 2, 3, 2).Solved);
             }
         }
 
