@@ -270,8 +270,9 @@ namespace Client
        /// </summary>
        public void hero_move()//Движение игрока 
         {
-                // Solved is only true while walking, which is when actionT carries the +8 offset.
-                if (curentpath.Solved==true)
+                // The +8 offset comes with game_time's first step, so a path found but not yet
+                // started has none to remove.
+                if (Bot.actionT[kolact] >= 8)
                  {
                   Bot.actionT[kolact] -= 8;
                  }

@@ -85,12 +85,15 @@ namespace Client.Tests
         }
 
         // J6: левый клик по свободной клетке ведёт героя туда по проходимым клеткам; стена, объект и NPC - ничего.
+        // Второй приказ до шага логики оставляет герою простое направление 0..3.
         [Fact]
         public void LeftClickWalksToFreeCellsOnly()
         {
             using (var form = Game.Open(Forest))
             {
+                Game.Click(form, 10, 8, MouseButtons.Left);
                 Game.Click(form, 16, 8, MouseButtons.Left);
+                Assert.InRange(Bot.actionT[form.kolact], 0, 3);
                 var path = Game.Get<Bot.Tpath>(form, "curentpath");
                 for (int i = 0; i <= path.points; i++)
                     Assert.Equal(1, form.Item[form.mapanakui[path.waypoint[i].Y, path.waypoint[i].X2]].transp);
