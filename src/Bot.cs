@@ -22,16 +22,16 @@ namespace Client
                 get { return X; }
                 set
                 {
-                    // Checks the trigger at the hero's current cell before X is overwritten, so it
-                    // flags the tile being left, not the one being entered. Trig is indexed [Y, X]
-                    // and must be allocated before any assignment to X2.
+                    // Stores X first and then checks the trigger at the hero's cell, so with Y set
+                    // before X2 it flags the tile being entered. Trig is indexed [Y, X] and must be
+                    // allocated before any assignment to X2.
+                    X = value;
                     if (WorldMap.trig[heropoint.Y, heropoint.X2].enable && !WorldMap.trig[heropoint.Y, heropoint.X2].passed)
                     {
                         // Only raises the flag; nothing here clears runTrig or marks the trigger
                         // passed.
                         runTrig = true;
                     }
-                    X = value;
                 }
             }
             public int Y { get; set; }

@@ -1736,13 +1736,14 @@ namespace Client
              {
               // Speed 0 starts a step: the hero is moved in the actor layer onto the next
               // waypoint, drawing offsets are reset, and the waypoint index advances. Passing
-              // points ends the walk and removes the +8 walking offset.
+              // points ends the walk and removes the +8 walking offset. Y is set before X2, whose
+              // setter checks the trigger of the cell being entered.
               if (Bot.Speed[kolact] == 0)
                {
                 Bot.actionT[kolact] = (short)(curentpath.waypoint[Bot.actionN[kolact]].angle+8);
                 actnakui[Bot.heropoint.Y, Bot.heropoint.X2] = 255;
-                Bot.heropoint.X2 = curentpath.waypoint[Bot.actionN[kolact]].X2;
                 Bot.heropoint.Y = curentpath.waypoint[Bot.actionN[kolact]].Y;
+                Bot.heropoint.X2 = curentpath.waypoint[Bot.actionN[kolact]].X2;
                 actnakui[Bot.heropoint.Y, Bot.heropoint.X2] = kolact;
                 Bot.tabX[kolact]= 0;
                 Bot.tabY[kolact]=0;
@@ -1763,8 +1764,8 @@ namespace Client
               actnakui[Bot.heropoint.Y, Bot.heropoint.X2] = 255;
               if (curentpath.waypoint[Bot.actionN[kolact]-1].angle==2)
                {
-                Bot.heropoint.X2 = curentpath.waypoint[Bot.actionN[kolact]].X2;
                 Bot.heropoint.Y = curentpath.waypoint[Bot.actionN[kolact]].Y;
+                Bot.heropoint.X2 = curentpath.waypoint[Bot.actionN[kolact]].X2;
                 // Agility picks the step shape. At 5 or below it takes 4 sub-steps of 8 px across
                 // and 4 px down, for example Speed 1 gives (-24, -12). Above 5 it takes 3
                 // sub-steps of 11 px and 5 px. Either way about one half tile (32x16) is covered
@@ -1776,8 +1777,8 @@ namespace Client
                }
               if (curentpath.waypoint[Bot.actionN[kolact]-1].angle==0)
                {
-                Bot.heropoint.X2 = curentpath.waypoint[Bot.actionN[kolact]].X2;
                 Bot.heropoint.Y = curentpath.waypoint[Bot.actionN[kolact]].Y;
+                Bot.heropoint.X2 = curentpath.waypoint[Bot.actionN[kolact]].X2;
                 if (Player.Agility <=5)
                  {Bot.tabX[kolact]=(short)((4-Bot.Speed[kolact])*8);Bot.tabY[kolact]=(short)(Bot.Speed[kolact]*4-16);}
                 if (Player.Agility >5)

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Client.Tests
@@ -132,19 +133,23 @@ namespace Client.Tests
             return (int)sel.GetType().GetField(axis).GetValue(sel);
         }
 
-        // Триггер срабатывает, когда герой стоит на нём при новом шаге, пока клетка не отмечена пройденной;
-        // клетка прибытия после ChangeMap отмечена.
+        // Триггер срабатывает, когда герой входит на его клетку (и шагом вверх), пока клетка не отмечена
+        // пройденной; клетка прибытия после ChangeMap отмечена.
         [Fact]
         public void TriggerFiresOnItsCellUntilPassed()
         {
             using (var form = Game.Open(@"maps\forest-nakui.map"))
             {
                 Bot.runTrig = false;
+                WorldMap.trig[3, 4].enable = true;
+                Game.Click(form, 3, 4, MouseButtons.Left);
+                Game.Walk(form);
+                Assert.True(Bot.runTrig);
+                Bot.runTrig = false;
                 Bot.heropoint.Y = 22;
-                Bot.heropoint.X2 = 5;
+                Bot.heropoint.X2 = 6;
                 Assert.False(Bot.runTrig);
                 Bot.heropoint.Y = 23;
-                Bot.heropoint.X2 = 5;
                 Bot.heropoint.X2 = 5;
                 Assert.True(Bot.runTrig);
                 Bot.runTrig = false;
