@@ -209,6 +209,9 @@ namespace Client {
                 exx = 100;
             }
             g.FillRectangle(blackBrush3, 284, 43, exx, 16);
+            // The fonts, brushes and pen are made for this paint only.
+            drawFont.Dispose(); drawFont2.Dispose(); drawFont3.Dispose(); pen.Dispose();
+            blackBrush.Dispose(); blackBrush2.Dispose(); blackBrush3.Dispose();
 
             label11.Text = Player.Exp.ToString();
         }
