@@ -1300,6 +1300,7 @@ namespace Client
                 secondForm.Owner = this;
                 secondForm.ShowInTaskbar = false;
                 secondForm.ShowDialog(this);
+                secondForm.Dispose();
               }
             if (selit == 202)
               {
@@ -1835,6 +1836,7 @@ namespace Client
                secondForm.Owner = this;
                secondForm.ShowInTaskbar = false;
                secondForm.ShowDialog(this);
+               secondForm.Dispose();
            }
            if (selit == 22) { openmap(@"maps\mapa.map", 1); trigger.contin = false; }
            if (selit == 23) { mainscr = 2; pictureBox1.Refresh(); }
@@ -1846,6 +1848,7 @@ namespace Client
               secondForm.Owner = this;
               secondForm.ShowInTaskbar = false;
               secondForm.ShowDialog(this);
+              secondForm.Dispose();
               scr = 91;
             }
            if (selit == 92) { openmap(@"maps\forest-nakui.map", 1); trigger.contin = false; }
@@ -2294,6 +2297,7 @@ namespace Client
                 secondForm.Owner = this;
                 secondForm.ShowInTaskbar = false;
                 secondForm.ShowDialog(this);
+                secondForm.Dispose();
             }
             if (e.KeyChar == 'm' && mainscr == 1)
             {
