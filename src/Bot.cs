@@ -12,21 +12,21 @@ namespace Client
         public static short[] tabY;
 
         /// <summary>
-        /// A struct, so changes through a copy never reach heropoint; assign heropoint.X2 directly.
+        /// A struct, so changes through a copy never reach heropoint; assign heropoint.X directly.
         /// </summary>
         public struct TSelfCoord
         {
-            int X;
-            public int X2
+            int x;
+            public int X
             {
-                get { return X; }
+                get { return x; }
                 set
                 {
-                    // Stores X first and then checks the trigger at the hero's cell, so with Y set
-                    // before X2 it flags the tile being entered. Trig is indexed [Y, X] and must be
-                    // allocated before any assignment to X2.
-                    X = value;
-                    if (WorldMap.trig[heropoint.Y, heropoint.X2].enable && !WorldMap.trig[heropoint.Y, heropoint.X2].passed)
+                    // Stores x first and then checks the trigger at the hero's cell, so with Y set
+                    // before X it flags the tile being entered. Trig is indexed [Y, X] and must be
+                    // allocated before any assignment to X.
+                    x = value;
+                    if (WorldMap.trig[heropoint.Y, heropoint.X].enable && !WorldMap.trig[heropoint.Y, heropoint.X].passed)
                     {
                         // Only raises the flag; nothing here clears runTrig or marks the trigger
                         // passed.
@@ -40,7 +40,7 @@ namespace Client
 
         public struct TCoord
         {
-            public int X2;
+            public int X;
             public int Y;
             public int angle;
         }

@@ -229,7 +229,7 @@ namespace Client
                // passed trigger, so standing on the arrival cell does not fire it again.
                case 17:
                     openmap(WorldMap.mapline[par[d + 1]], par[d+2]); 
-                    WorldMap.trig[Bot.heropoint.Y, Bot.heropoint.X2].passed = true;
+                    WorldMap.trig[Bot.heropoint.Y, Bot.heropoint.X].passed = true;
                     break;
                  }//switch
               d = d + 4;
@@ -242,7 +242,7 @@ namespace Client
        public bool IsHeroNear(int x, int y)
        {
            bool vozv = false;
-           if (Bot.heropoint.X2 - x >= -1 && Bot.heropoint.X2 - x <= 1 && Bot.heropoint.Y - y >= -1 && Bot.heropoint.Y - y <= 1)
+           if (Bot.heropoint.X - x >= -1 && Bot.heropoint.X - x <= 1 && Bot.heropoint.Y - y >= -1 && Bot.heropoint.Y - y <= 1)
             {
              vozv = true;
             }
@@ -284,7 +284,7 @@ namespace Client
                 curentpath.Solved = false;
                 Bot.actionN[kolact] = 0;
                 Bot.Speed[kolact] = 0;
-                curentpath = pathfind(Bot.heropoint.X2, Bot.heropoint.Y, sel.x, sel.y);
+                curentpath = pathfind(Bot.heropoint.X, Bot.heropoint.Y, sel.x, sel.y);
         }
        /// <summary>
        /// Breadth-first wave search on the staggered isometric grid. The start cell gets 1, and
@@ -306,7 +306,7 @@ namespace Client
             int i, j, k;
             for (i = 0; i < 40; i++)
             {
-                path.waypoint[i].X2 = 0;
+                path.waypoint[i].X = 0;
                 path.waypoint[i].Y = 0;
             }
             if (Math.Abs(x1 - x2) > 15) //Определяем расстояние в линеях
@@ -544,7 +544,7 @@ namespace Client
               // each k it finds the neighbour of the current cell that carries wave number k and
               // stores it at k-1. Example: a 3-step route gives waypoints 0..3, with index 0 being
               // the hero's own cell.
-              path.waypoint[l].X2 = x2; //сохраняем координаты точки назначения как 1-ю точку пути
+              path.waypoint[l].X = x2; //сохраняем координаты точки назначения как 1-ю точку пути
               path.waypoint[l].Y = y2;
              // The backward step uses the same even/odd neighbour pattern as the forward search,
              // mirrored. The angle saved on each waypoint is the direction taken leaving that
@@ -564,37 +564,37 @@ namespace Client
                          {
                           if ((x0 - 1 != -1) && (y0 - 1 != -1) && mapp[y0 - 1, x0 - 1] == k) // и номер текущий на карте = k (= номер последней точки) то это одна из точек пути с номером k-1
                            {
-                            path.waypoint[k - 1].X2 = x0 - 1; //сохраняем координаты как k-ю точку пути
+                            path.waypoint[k - 1].X = x0 - 1; //сохраняем координаты как k-ю точку пути
                             path.waypoint[k - 1].Y = y0 - 1;
                             path.waypoint[k - 1].angle = 2; //запоминаем направление
-                            j = path.waypoint[k - 1].X2; //теперь k-ая точка - актуальная, она же = последняя
+                            j = path.waypoint[k - 1].X; //теперь k-ая точка - актуальная, она же = последняя
                             i = path.waypoint[k - 1].Y;
                             break; //выходим из поиска индекс=-1
                            }
                           if ((y0 - 1 != -1) && mapp[y0 - 1, x0] == k)
                            {
-                            path.waypoint[k - 1].X2 = x0;
+                            path.waypoint[k - 1].X = x0;
                             path.waypoint[k - 1].Y = y0 - 1;
                             path.waypoint[k - 1].angle = 0;
-                            j = path.waypoint[k - 1].X2;
+                            j = path.waypoint[k - 1].X;
                             i = path.waypoint[k - 1].Y;
                             break; //выходим из поиска индекс=0
                            }
                           if ((y0 + 1 <= mapY) && mapp[y0 + 1, x0] == k)
                            {
-                            path.waypoint[k - 1].X2 = x0;
+                            path.waypoint[k - 1].X = x0;
                             path.waypoint[k - 1].Y = y0 + 1;
                             path.waypoint[k - 1].angle = 1;
-                            j = path.waypoint[k - 1].X2;
+                            j = path.waypoint[k - 1].X;
                             i = path.waypoint[k - 1].Y;
                             break; //выходим из поиска индекс=1
                            }
                           if ((x0 - 1 != -1) && (y0 + 1 <= mapY) && mapp[y0 + 1, x0 - 1] == k)
                            {
-                            path.waypoint[k - 1].X2 = x0 - 1;
+                            path.waypoint[k - 1].X = x0 - 1;
                             path.waypoint[k - 1].Y = y0 + 1;
                             path.waypoint[k - 1].angle = 3;
-                            j = path.waypoint[k - 1].X2;
+                            j = path.waypoint[k - 1].X;
                             i = path.waypoint[k - 1].Y;
                             break; //выходим из поиска индекс=1
                            }
@@ -605,37 +605,37 @@ namespace Client
                          {
                            if (mapp[y0, x0] == k)
                            {
-                             path.waypoint[k - 1].X2 = x0;
+                             path.waypoint[k - 1].X = x0;
                              path.waypoint[k - 1].Y = y0;
                              path.waypoint[k - 1].angle = 2;
-                             j = path.waypoint[k - 1].X2;
+                             j = path.waypoint[k - 1].X;
                              i = path.waypoint[k - 1].Y;
                              break;
                            }
                            if ((x0 + 1 <= mapX) && mapp[y0, x0 + 1] == k)
                            {
-                             path.waypoint[k - 1].X2 = x0 + 1;
+                             path.waypoint[k - 1].X = x0 + 1;
                              path.waypoint[k - 1].Y = y0;
                              path.waypoint[k - 1].angle = 0;
-                             j = path.waypoint[k - 1].X2;
+                             j = path.waypoint[k - 1].X;
                              i = path.waypoint[k - 1].Y;
                              break;
                            }
                            if ((y0 + 2 <= mapY) && mapp[y0 + 2, x0] == k)
                            {
-                             path.waypoint[k - 1].X2 = x0;
+                             path.waypoint[k - 1].X = x0;
                              path.waypoint[k - 1].Y = y0 + 2;
                              path.waypoint[k - 1].angle = 3;
-                             j = path.waypoint[k - 1].X2;
+                             j = path.waypoint[k - 1].X;
                              i = path.waypoint[k - 1].Y;
                              break;
                            }
                            if ((x0 + 1 != -1) && (y0 + 2 <= mapY) && mapp[y0 + 2, x0 + 1] == k)
                            {
-                             path.waypoint[k - 1].X2 = x0 + 1;
+                             path.waypoint[k - 1].X = x0 + 1;
                              path.waypoint[k - 1].Y = y0 + 2;
                              path.waypoint[k - 1].angle = 1;
-                             j = path.waypoint[k - 1].X2;
+                             j = path.waypoint[k - 1].X;
                              i = path.waypoint[k - 1].Y;
                              break;
                            }
@@ -762,14 +762,14 @@ namespace Client
                                     value = strline.Substring(j + 1);
                                     i1 = (short)value.IndexOf(';');
                                     Bot.heropoint.Y = Convert.ToInt16(value.Substring(0, i1));
-                                    Bot.heropoint.X2 = Convert.ToInt16(value.Substring(i1 + 1));
+                                    Bot.heropoint.X = Convert.ToInt16(value.Substring(i1 + 1));
                                 }
                            if (komanda == "HeroPoint2" && pt == 2)
                            {
                                value = strline.Substring(j + 1);
                                i1 = (short)value.IndexOf(';');
                                Bot.heropoint.Y = Convert.ToInt16(value.Substring(0, i1));
-                               Bot.heropoint.X2 = Convert.ToInt16(value.Substring(i1 + 1));
+                               Bot.heropoint.X = Convert.ToInt16(value.Substring(i1 + 1));
                            }
                             if (komanda == "HeroAngle1" && pt==1) //hero angle
                                 {
@@ -936,7 +936,7 @@ namespace Client
                 // The hero is placed in the actor layer using index kolact, the extra actor slot
                 // created in loaddbs. This overwrites whatever actor the map file had in that
                 // cell.
-                actnakui[Bot.heropoint.Y, Bot.heropoint.X2] = kolact;
+                actnakui[Bot.heropoint.Y, Bot.heropoint.X] = kolact;
                 curentpath.Solved = false;
 		        label1.ResetText();
 		        gamescr();
@@ -1509,7 +1509,7 @@ namespace Client
                      {
                       for (i1 = Bot.actionN[kolact]; i1 <= curentpath.points; i1++)
                        {
-                        if ((curentpath.waypoint[i1].X2 == xO) && (curentpath.waypoint[i1].Y == yO))
+                        if ((curentpath.waypoint[i1].X == xO) && (curentpath.waypoint[i1].Y == yO))
                            {
                             Point[] points0 ={new Point(x0-32, 15+y0-16),
                                               new Point(31+x0-32, y0-16),
@@ -1599,7 +1599,7 @@ namespace Client
                      {
                       for (i1 = Bot.actionN[kolact]; i1 <= curentpath.points; i1++)
                        {
-                        if ((curentpath.waypoint[i1].X2 == xO) && ((curentpath.waypoint[i1].Y == yO + 1)))
+                        if ((curentpath.waypoint[i1].X == xO) && ((curentpath.waypoint[i1].Y == yO + 1)))
                            {
                          Point[] points1 ={new Point(x0, 15 + y0),
                                            new Point(31 + x0, y0),
@@ -1737,15 +1737,15 @@ namespace Client
              {
               // Speed 0 starts a step: the hero is moved in the actor layer onto the next
               // waypoint, drawing offsets are reset, and the waypoint index advances. Passing
-              // points ends the walk and removes the +8 walking offset. Y is set before X2, whose
+              // points ends the walk and removes the +8 walking offset. Y is set before X, whose
               // setter checks the trigger of the cell being entered.
               if (Bot.Speed[kolact] == 0)
                {
                 Bot.actionT[kolact] = (short)(curentpath.waypoint[Bot.actionN[kolact]].angle+8);
-                actnakui[Bot.heropoint.Y, Bot.heropoint.X2] = 255;
+                actnakui[Bot.heropoint.Y, Bot.heropoint.X] = 255;
                 Bot.heropoint.Y = curentpath.waypoint[Bot.actionN[kolact]].Y;
-                Bot.heropoint.X2 = curentpath.waypoint[Bot.actionN[kolact]].X2;
-                actnakui[Bot.heropoint.Y, Bot.heropoint.X2] = kolact;
+                Bot.heropoint.X = curentpath.waypoint[Bot.actionN[kolact]].X;
+                actnakui[Bot.heropoint.Y, Bot.heropoint.X] = kolact;
                 Bot.tabX[kolact]= 0;
                 Bot.tabY[kolact]=0;
                 Bot.actionN[kolact]++;
@@ -1762,11 +1762,11 @@ namespace Client
               // step direction. For angles 2 and 0 the hero already occupies the destination and
               // is drawn shifted back toward the origin. For angles 3 and 1 it stays on the origin
               // cell and is drawn shifted forward.
-              actnakui[Bot.heropoint.Y, Bot.heropoint.X2] = 255;
+              actnakui[Bot.heropoint.Y, Bot.heropoint.X] = 255;
               if (curentpath.waypoint[Bot.actionN[kolact]-1].angle==2)
                {
                 Bot.heropoint.Y = curentpath.waypoint[Bot.actionN[kolact]].Y;
-                Bot.heropoint.X2 = curentpath.waypoint[Bot.actionN[kolact]].X2;
+                Bot.heropoint.X = curentpath.waypoint[Bot.actionN[kolact]].X;
                 // Agility picks the step shape. At 5 or below it takes 4 sub-steps of 8 px across
                 // and 4 px down, for example Speed 1 gives (-24, -12). Above 5 it takes 3
                 // sub-steps of 11 px and 5 px. Either way about one half tile (32x16) is covered
@@ -1779,7 +1779,7 @@ namespace Client
               if (curentpath.waypoint[Bot.actionN[kolact]-1].angle==0)
                {
                 Bot.heropoint.Y = curentpath.waypoint[Bot.actionN[kolact]].Y;
-                Bot.heropoint.X2 = curentpath.waypoint[Bot.actionN[kolact]].X2;
+                Bot.heropoint.X = curentpath.waypoint[Bot.actionN[kolact]].X;
                 if (Player.Agility <=5)
                  {Bot.tabX[kolact]=(short)((4-Bot.Speed[kolact])*8);Bot.tabY[kolact]=(short)(Bot.Speed[kolact]*4-16);}
                 if (Player.Agility >5)
@@ -1787,7 +1787,7 @@ namespace Client
                }
               if (curentpath.waypoint[Bot.actionN[kolact]-1].angle==3)
                {
-                Bot.heropoint.X2 = curentpath.waypoint[Bot.actionN[kolact]-1].X2;
+                Bot.heropoint.X = curentpath.waypoint[Bot.actionN[kolact]-1].X;
                 Bot.heropoint.Y = curentpath.waypoint[Bot.actionN[kolact]-1].Y;
                 if (Player.Agility <=5)
                  {Bot.tabX[kolact]=(short)(Bot.Speed[kolact]*8);Bot.tabY[kolact]=(short)(-4*Bot.Speed[kolact]);}
@@ -1796,14 +1796,14 @@ namespace Client
                }
               if (curentpath.waypoint[Bot.actionN[kolact]-1].angle==1)
                {
-                Bot.heropoint.X2 = curentpath.waypoint[Bot.actionN[kolact]-1].X2;
+                Bot.heropoint.X = curentpath.waypoint[Bot.actionN[kolact]-1].X;
                 Bot.heropoint.Y = curentpath.waypoint[Bot.actionN[kolact]-1].Y;
                 if (Player.Agility <=5)
                  {Bot.tabX[kolact]=(short)(-8*Bot.Speed[kolact]);Bot.tabY[kolact]=(short)(-4*Bot.Speed[kolact]);}
                 if (Player.Agility >5)
                 {Bot.tabX[kolact]=(short)(-11*Bot.Speed[kolact]);Bot.tabY[kolact]=(short)(-5*Bot.Speed[kolact]);}
                }
-              actnakui[Bot.heropoint.Y, Bot.heropoint.X2] = kolact;
+              actnakui[Bot.heropoint.Y, Bot.heropoint.X] = kolact;
               Bot.Speed[kolact]++;
               // Speed wraps to 0 after the last sub-step, so the next tick begins the next
               // waypoint.
@@ -2248,7 +2248,7 @@ namespace Client
             pictureBox1.Refresh();
             if (Bot.runTrig)
             {
-                RunScript(WorldMap.trig[Bot.heropoint.Y, Bot.heropoint.X2].pass);
+                RunScript(WorldMap.trig[Bot.heropoint.Y, Bot.heropoint.X].pass);
                 Bot.runTrig = false;
             }
         }

@@ -39,7 +39,7 @@ namespace Client.Tests
                 form.mainscr_mouseclick(120, 300);
                 Assert.StartsWith("Лес", WorldMap.namaeva);
                 Assert.Equal(4, Bot.heropoint.Y);
-                Assert.Equal(4, Bot.heropoint.X2);
+                Assert.Equal(4, Bot.heropoint.X);
                 Assert.Equal(form.kolact, form.actnakui[4, 4]);
             }
         }
@@ -96,10 +96,10 @@ namespace Client.Tests
                 Assert.InRange(Bot.actionT[form.kolact], 0, 3);
                 var path = Game.Get<Bot.Tpath>(form, "curentpath");
                 for (int i = 0; i <= path.points; i++)
-                    Assert.Equal(1, form.Item[form.mapanakui[path.waypoint[i].Y, path.waypoint[i].X2]].transp);
+                    Assert.Equal(1, form.Item[form.mapanakui[path.waypoint[i].Y, path.waypoint[i].X]].transp);
                 Game.Walk(form);
                 Assert.Equal(16, Bot.heropoint.Y);
-                Assert.Equal(8, Bot.heropoint.X2);
+                Assert.Equal(8, Bot.heropoint.X);
                 foreach (var cell in new[] { new[] { 10, 11 }, new[] { 8, 6 }, new[] { 12, 3 } })
                 {
                     Game.Click(form, cell[0], cell[1], MouseButtons.Left);
@@ -130,7 +130,7 @@ namespace Client.Tests
                 Game.Menu(form, 10, 5, 1);
                 Game.Walk(form);
                 Assert.Equal(10, Bot.heropoint.Y);
-                Assert.Equal(5, Bot.heropoint.X2);
+                Assert.Equal(5, Bot.heropoint.X);
             }
         }
 
@@ -212,13 +212,13 @@ namespace Client.Tests
                 Game.Pump(() => WorldMap.namaeva.StartsWith("Накуй"));
                 Assert.StartsWith("Накуй", WorldMap.namaeva);
                 Assert.Equal(3, Bot.heropoint.Y);
-                Assert.Equal(5, Bot.heropoint.X2);
+                Assert.Equal(5, Bot.heropoint.X);
                 Game.Click(form, 8, 8, MouseButtons.Left);
                 Game.Walk(form);
                 Game.Pump(() => false);
                 Assert.StartsWith("Накуй", WorldMap.namaeva);
                 Assert.Equal(8, Bot.heropoint.Y);
-                Assert.Equal(8, Bot.heropoint.X2);
+                Assert.Equal(8, Bot.heropoint.X);
             }
         }
 
@@ -282,7 +282,7 @@ namespace Client.Tests
                 Game.MainMenu(form, 300, 270, 240);
                 Assert.StartsWith("Накуй", WorldMap.namaeva);
                 Assert.Equal(4, Bot.heropoint.Y);
-                Assert.Equal(4, Bot.heropoint.X2);
+                Assert.Equal(4, Bot.heropoint.X);
             }
         }
     }

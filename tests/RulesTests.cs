@@ -73,20 +73,20 @@ namespace Client.Tests
             {
                 var path = form.pathfind(4, 4, 8, 10);
                 Assert.True(path.Solved);
-                Assert.Equal(4, path.waypoint[0].X2);
+                Assert.Equal(4, path.waypoint[0].X);
                 Assert.Equal(4, path.waypoint[0].Y);
-                Assert.Equal(8, path.waypoint[path.points].X2);
+                Assert.Equal(8, path.waypoint[path.points].X);
                 Assert.Equal(10, path.waypoint[path.points].Y);
                 for (int i = 1; i <= path.points; i++)
                 {
                     Assert.Equal(1, Math.Abs(path.waypoint[i].Y - path.waypoint[i - 1].Y));
-                    Assert.InRange(path.waypoint[i].X2 - path.waypoint[i - 1].X2, -1, 1);
+                    Assert.InRange(path.waypoint[i].X - path.waypoint[i - 1].X, -1, 1);
                 }
                 path = form.pathfind(4, 4, 6, 8);
                 Assert.True(path.Solved && path.near);
                 var last = path.waypoint[path.points];
-                Assert.False(last.X2 == 6 && last.Y == 8);
-                Assert.True(Math.Abs(last.X2 - 6) <= 1 && Math.Abs(last.Y - 8) == 1);
+                Assert.False(last.X == 6 && last.Y == 8);
+                Assert.True(Math.Abs(last.X - 6) <= 1 && Math.Abs(last.Y - 8) == 1);
                 foreach (var n in new[] { new[] { 13, 7 }, new[] { 13, 8 }, new[] { 15, 7 }, new[] { 15, 8 } })
                     form.mapanakui[n[0], n[1]] = 2;
                 Assert.False(form.pathfind(4, 4, 8, 14).Solved);
@@ -147,18 +147,18 @@ namespace Client.Tests
                 Assert.True(Bot.runTrig);
                 Bot.runTrig = false;
                 Bot.heropoint.Y = 22;
-                Bot.heropoint.X2 = 6;
+                Bot.heropoint.X = 6;
                 Assert.False(Bot.runTrig);
                 Bot.heropoint.Y = 23;
-                Bot.heropoint.X2 = 5;
+                Bot.heropoint.X = 5;
                 Assert.True(Bot.runTrig);
                 Bot.runTrig = false;
                 WorldMap.trig[23, 5].passed = true;
-                Bot.heropoint.X2 = 5;
+                Bot.heropoint.X = 5;
                 Assert.False(Bot.runTrig);
                 WorldMap.trig[23, 5].passed = false;
                 form.RunScript(WorldMap.trig[23, 5].pass);
-                Assert.True(WorldMap.trig[Bot.heropoint.Y, Bot.heropoint.X2].passed);
+                Assert.True(WorldMap.trig[Bot.heropoint.Y, Bot.heropoint.X].passed);
                 Assert.Equal(3, Bot.heropoint.Y);
             }
         }
