@@ -670,7 +670,6 @@ namespace Client
             string komanda, value, args;
             byte[] c = new byte[1];
             byte[] namaeva = new byte[25];
-            Encoding win1251 = Encoding.Unicode;
             CameraX = 0; CameraY = 0;
             // new FileInfo never yields null, so this branch is always taken. A missing file
             // surfaces as an exception from OpenRead rather than as the message below.
@@ -690,8 +689,7 @@ namespace Client
                         // holds (mapY+1)*(mapX+1) Int16 values, because the bounds are inclusive.
                         namaeva = br.ReadBytes(25);
                         namaeva = Encoding.Convert(Encoding.Default, Encoding.Unicode, namaeva);
-                        char[] str = win1251.GetChars(namaeva);
-                        WorldMap.namaeva = new string(str);
+                        WorldMap.namaeva = Encoding.Unicode.GetString(namaeva);
                         mapX = br.ReadInt16();
                         mapY = br.ReadInt16(); //читаем размеры карты mapY mapX из файла
                         for (y1 = 0; y1 <= mapY; y1 = (short)(y1 + 1))
@@ -1071,7 +1069,6 @@ namespace Client
                 int q;
                 byte[] itembmp = new byte[30];
                 byte[] itemtext = new byte[30];
-                Encoding win1251 = Encoding.Unicode;
                 FileInfo fileInf = new FileInfo("Items.db");
                 using (BinaryReader br = new BinaryReader(fileInf.OpenRead()))
                 {
@@ -1082,15 +1079,11 @@ namespace Client
                     {
                         itembmp = br.ReadBytes(30);
                         itembmp = Encoding.Convert (Encoding.Default,Encoding.Unicode,itembmp);
-                        char[] str1 = win1251.GetChars(itembmp);
-                        Item[i].file = new string(str1);
-                        Item[i].file = Item[i].file.Trim('\0');
+                        Item[i].file = Encoding.Unicode.GetString(itembmp).Trim('\0');
                         Item[i].itemheight = br.ReadByte();
                         itemtext = br.ReadBytes(30);
                         itemtext = Encoding.Convert(Encoding.Default, Encoding.Unicode, itemtext);
-                        char[] str2 = win1251.GetChars(itemtext);
-                        Item[i].desc = new string(str2);
-                        Item[i].desc = Item[i].desc.Trim('\0');
+                        Item[i].desc = Encoding.Unicode.GetString(itemtext).Trim('\0');
                         Item[i].transp = br.ReadByte();
                         Item[i].Bitmap = new Bitmap(Item[i].file);
                         Item[i].Bitmap.MakeTransparent(transp);
@@ -1100,15 +1093,11 @@ namespace Client
                     {
                         itembmp = br.ReadBytes(30);
                         itembmp = Encoding.Convert(Encoding.Default, Encoding.Unicode, itembmp);
-                        char[] str1 = win1251.GetChars(itembmp);
-                        Stuff[i].file = new string(str1);
-                        Stuff[i].file = Stuff[i].file.Trim('\0');
+                        Stuff[i].file = Encoding.Unicode.GetString(itembmp).Trim('\0');
                         Stuff[i].itemheight = br.ReadByte();
                         itemtext = br.ReadBytes(30);
                         itemtext = Encoding.Convert(Encoding.Default, Encoding.Unicode, itemtext);
-                        char[] str2 = win1251.GetChars(itemtext);
-                        Stuff[i].desc = new string(str2);
-                        Stuff[i].desc = Stuff[i].desc.Trim('\0');
+                        Stuff[i].desc = Encoding.Unicode.GetString(itemtext).Trim('\0');
                         Stuff[i].transp = br.ReadByte();
                         Stuff[i].Bitmap = new Bitmap(Stuff[i].file);
                         Stuff[i].Bitmap.MakeTransparent(transp);
@@ -1130,14 +1119,10 @@ namespace Client
                         {
                             itemtext = br.ReadBytes(30);
                             itemtext = Encoding.Convert(Encoding.Default, Encoding.Unicode, itemtext);
-                            char[] str = win1251.GetChars(itemtext);
-                            Sprite[i].desc = new string(str);
-                            Sprite[i].desc = Sprite[i].desc.Trim('\0');
+                            Sprite[i].desc = Encoding.Unicode.GetString(itemtext).Trim('\0');
                             itembmp = br.ReadBytes(30);
                             itembmp = Encoding.Convert(Encoding.Default, Encoding.Unicode, itembmp);
-                            char[] str1 = win1251.GetChars(itembmp);
-                            Sprite[i].file = new string(str1);
-                            Sprite[i].file = Sprite[i].file.Trim('\0');
+                            Sprite[i].file = Encoding.Unicode.GetString(itembmp).Trim('\0');
                             Sprite[i].actions = br.ReadByte();
                             Sprite[i].Width = br.ReadByte();
                             Sprite[i].Height = br.ReadByte();
@@ -1159,9 +1144,7 @@ namespace Client
                         {
                             itembmp = br.ReadBytes(30);
                             itembmp = Encoding.Convert(Encoding.Default, Encoding.Unicode, itembmp);
-                            char[] str = win1251.GetChars(itembmp);
-                            Act[i].name = new string(str);
-                           Act[i].name = Act[i].name.Trim('\0');
+                            Act[i].name = Encoding.Unicode.GetString(itembmp).Trim('\0');
                             Act[i].sprID = br.ReadByte();
                             Act[i].flags = br.ReadByte();
                             Act[i].grupa = br.ReadByte();
@@ -2163,7 +2146,6 @@ namespace Client
             FileInfo f;
             byte[] namaeva = new byte[30];
             {
-                Encoding win1251 = Encoding.Unicode;
                 if ((f = new System.IO.FileInfo(@"maps\\world.wmap")) != null)
                 {
                  using (BinaryReader br = new BinaryReader(f.OpenRead()))
@@ -2179,16 +2161,12 @@ namespace Client
                        {
                           namaeva = br.ReadBytes(30);
                           namaeva = Encoding.Convert(Encoding.Default, Encoding.Unicode, namaeva);
-                          char[] str1 = win1251.GetChars(namaeva);
-                          wmap[i, j].desc = new string(str1);
-                          wmap[i, j].desc = wmap[i, j].desc.Trim('\0');
+                          wmap[i, j].desc = Encoding.Unicode.GetString(namaeva).Trim('\0');
                           wmap[i, j].type = br.ReadByte();
                           wmap[i, j].hide = br.ReadBoolean();
                           namaeva = br.ReadBytes(30);
                           namaeva = Encoding.Convert(Encoding.Default, Encoding.Unicode, namaeva);
-                          char[] str2 = win1251.GetChars(namaeva);
-                          wmap[i, j].map = new string(str2);
-                          wmap[i, j].map = wmap[i, j].map.Trim('\0');
+                          wmap[i, j].map = Encoding.Unicode.GetString(namaeva).Trim('\0');
                        }
                     }
                    br.Close();
@@ -2222,7 +2200,7 @@ namespace Client
                 aTimer.Enabled = true;
                 trigger.noSave = true;//Ненужно в начале
             }
-         }//Using win1251 Encoding
+         }
       }
         /// <summary>
         /// Raised on the form's thread (SynchronizingObject). The menu animation runs only on screen
