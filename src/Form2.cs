@@ -20,8 +20,8 @@ namespace Client {
         private void Form2_Load(object sender, EventArgs e) {
             // The form expects a Form1 owner, whose icons and textline arrays supply its images
             // and all its text.
-            Form1 check = Owner as Form1;
-            this.BackgroundImage = check.icons[12];
+            Form1 mainForm = Owner as Form1;
+            this.BackgroundImage = mainForm.icons[12];
             label9.Text = Player.Level.ToString();
 
             // Each spinner's floor is the value already saved, so points added in this session can
@@ -54,7 +54,7 @@ namespace Client {
                 textBox1.Visible = true;
             }
 
-            pictureBox1.Image = check.icons[11];
+            pictureBox1.Image = mainForm.icons[11];
             Calc();
         }
 
@@ -151,54 +151,54 @@ namespace Client {
         }
 
         private void Form2_Paint(object sender, PaintEventArgs e) {
-            Form1 check = Owner as Form1;
+            Form1 mainForm = Owner as Form1;
             Graphics g = e.Graphics;
             Font drawFont = new Font("Arial", 10);
             Font drawFont2 = new Font("Arial", 12,FontStyle.Bold);
             Font drawFont3 = new Font("Arial", 10, FontStyle.Bold);
-            SolidBrush blackBrush = new SolidBrush(Color.AliceBlue);
-            SolidBrush blackBrush2 = new SolidBrush(System.Drawing.Color.Khaki);
-            SolidBrush blackBrush3 = new SolidBrush(System.Drawing.Color.Goldenrod);
+            SolidBrush aliceBlueBrush = new SolidBrush(Color.AliceBlue);
+            SolidBrush khakiBrush = new SolidBrush(System.Drawing.Color.Khaki);
+            SolidBrush goldenrodBrush = new SolidBrush(System.Drawing.Color.Goldenrod);
             // These text positions match the spinner rows set in the designer and the hit boxes in
             // Form2_MouseDown.
-            g.DrawString(check.textline[11], drawFont2, blackBrush, 10, 175);
-            g.DrawString(check.textline[12], drawFont2, blackBrush, 10, 201);
-            g.DrawString(check.textline[13], drawFont2, blackBrush, 10, 227);
-            g.DrawString(check.textline[14], drawFont2, blackBrush, 10, 253);
-            g.DrawString(check.textline[15], drawFont2, blackBrush, 10, 279);
-            g.DrawString(check.textline[16], drawFont2, blackBrush, 10, 305);
+            g.DrawString(mainForm.textline[11], drawFont2, aliceBlueBrush, 10, 175);
+            g.DrawString(mainForm.textline[12], drawFont2, aliceBlueBrush, 10, 201);
+            g.DrawString(mainForm.textline[13], drawFont2, aliceBlueBrush, 10, 227);
+            g.DrawString(mainForm.textline[14], drawFont2, aliceBlueBrush, 10, 253);
+            g.DrawString(mainForm.textline[15], drawFont2, aliceBlueBrush, 10, 279);
+            g.DrawString(mainForm.textline[16], drawFont2, aliceBlueBrush, 10, 305);
 
-            g.DrawString(check.textline[19], drawFont3, blackBrush, 280, 160);
-            g.DrawString(check.textline[20], drawFont3, blackBrush, 280, 186);
-            g.DrawString(check.textline[21], drawFont3, blackBrush, 280, 212);
-            g.DrawString(check.textline[22], drawFont3, blackBrush, 280, 238);
-            g.DrawString(check.textline[23], drawFont3, blackBrush, 280, 264);
-            g.DrawString(check.textline[24], drawFont3, blackBrush, 280, 290);
-            g.DrawString(check.textline[25], drawFont3, blackBrush, 280, 316);
-            g.DrawString(check.textline[26], drawFont3, blackBrush, 280, 342);
-            g.DrawString(check.textline[27], drawFont3, blackBrush, 280, 368);
-            g.DrawString(check.textline[28], drawFont3, blackBrush, 280, 394);
-            g.DrawString(check.textline[29], drawFont3, blackBrush, 280, 420);
-            g.DrawString(check.textline[30], drawFont3, blackBrush, 280, 446);
+            g.DrawString(mainForm.textline[19], drawFont3, aliceBlueBrush, 280, 160);
+            g.DrawString(mainForm.textline[20], drawFont3, aliceBlueBrush, 280, 186);
+            g.DrawString(mainForm.textline[21], drawFont3, aliceBlueBrush, 280, 212);
+            g.DrawString(mainForm.textline[22], drawFont3, aliceBlueBrush, 280, 238);
+            g.DrawString(mainForm.textline[23], drawFont3, aliceBlueBrush, 280, 264);
+            g.DrawString(mainForm.textline[24], drawFont3, aliceBlueBrush, 280, 290);
+            g.DrawString(mainForm.textline[25], drawFont3, aliceBlueBrush, 280, 316);
+            g.DrawString(mainForm.textline[26], drawFont3, aliceBlueBrush, 280, 342);
+            g.DrawString(mainForm.textline[27], drawFont3, aliceBlueBrush, 280, 368);
+            g.DrawString(mainForm.textline[28], drawFont3, aliceBlueBrush, 280, 394);
+            g.DrawString(mainForm.textline[29], drawFont3, aliceBlueBrush, 280, 420);
+            g.DrawString(mainForm.textline[30], drawFont3, aliceBlueBrush, 280, 446);
 
-            g.DrawString(check.textline[17], drawFont, blackBrush, 10, 155);
-            g.DrawString(check.textline[18], drawFont, blackBrush, 320, 141);
-            g.DrawString(check.textline[31], drawFont3, blackBrush, 302, 12);
+            g.DrawString(mainForm.textline[17], drawFont, aliceBlueBrush, 10, 155);
+            g.DrawString(mainForm.textline[18], drawFont, aliceBlueBrush, 320, 141);
+            g.DrawString(mainForm.textline[31], drawFont3, aliceBlueBrush, 302, 12);
 
-            g.DrawString(check.textline[32], drawFont, blackBrush, 153, 78);
-            g.DrawString(check.textline[33], drawFont, blackBrush, 153, 95);
-            g.DrawString(check.textline[34], drawFont, blackBrush, 153, 112);
-            g.DrawString(check.textline[35], drawFont, blackBrush, 315, 78);
-            g.DrawString(check.textline[36], drawFont, blackBrush, 315, 95);
-            g.DrawString(check.textline[37], drawFont, blackBrush, 315, 112);
+            g.DrawString(mainForm.textline[32], drawFont, aliceBlueBrush, 153, 78);
+            g.DrawString(mainForm.textline[33], drawFont, aliceBlueBrush, 153, 95);
+            g.DrawString(mainForm.textline[34], drawFont, aliceBlueBrush, 153, 112);
+            g.DrawString(mainForm.textline[35], drawFont, aliceBlueBrush, 315, 78);
+            g.DrawString(mainForm.textline[36], drawFont, aliceBlueBrush, 315, 95);
+            g.DrawString(mainForm.textline[37], drawFont, aliceBlueBrush, 315, 112);
 
             if (Player.Name != "") {
-                g.DrawString(Player.Name, drawFont2, blackBrush, 153, 10);
+                g.DrawString(Player.Name, drawFont2, aliceBlueBrush, 153, 10);
             }
 
             Pen pen = new Pen(Brushes.DarkKhaki);
             g.DrawRectangle(pen, 10, 340, 250, 120);
-            g.FillRectangle(blackBrush2, 280, 41, 108, 20);
+            g.FillRectangle(khakiBrush, 280, 41, 108, 20);
             int exx;
             // The bar width is the percentage of this level's requirement plus one pixel, drawn
             // inside the 108-pixel frame. For example, 150 of 600 gives 26. Level 20 is treated as
@@ -208,16 +208,16 @@ namespace Client {
             }else {
                 exx = 100;
             }
-            g.FillRectangle(blackBrush3, 284, 43, exx, 16);
+            g.FillRectangle(goldenrodBrush, 284, 43, exx, 16);
             // The fonts, brushes and pen are made for this paint only.
             drawFont.Dispose(); drawFont2.Dispose(); drawFont3.Dispose(); pen.Dispose();
-            blackBrush.Dispose(); blackBrush2.Dispose(); blackBrush3.Dispose();
+            aliceBlueBrush.Dispose(); khakiBrush.Dispose(); goldenrodBrush.Dispose();
 
             label11.Text = Player.Exp.ToString();
         }
         
         private void numericUpDown1_ValueChanged(object sender, EventArgs e) {
-            Form1 check = Owner as Form1;
+            Form1 mainForm = Owner as Form1;
             int stat = Convert.ToInt32(Math.Floor(Player.Level / 2)) + 26 - Convert.ToInt32(STR.Value) - Convert.ToInt32(VIT.Value)
                 - Convert.ToInt32(AGI.Value) - Convert.ToInt32(PER.Value) - Convert.ToInt32(INT.Value) - Convert.ToInt32(CHA.Value);
             // When the attribute pool is used up exactly, each cap is pinned to its current value
@@ -231,7 +231,7 @@ namespace Client {
                 INT.Maximum = INT.Value;
                 CHA.Maximum = CHA.Value;
 
-                label10.Text = check.textline[59];
+                label10.Text = mainForm.textline[59];
             }
             if (stat > 0) {
                 STR.Maximum = 10;
@@ -246,7 +246,7 @@ namespace Client {
         }
 
         private void ClCombat_ValueChanged(object sender, EventArgs e) {
-            Form1 check = Owner as Form1;
+            Form1 mainForm = Owner as Form1;
             int stat = Convert.ToInt32(Player.Level * 10) + 42 - Convert.ToInt32(ClCombat.Value) - Convert.ToInt32(RnAtk.Value) - Convert.ToInt32(Defense.Value)
                 - Convert.ToInt32(Alch.Value) - Convert.ToInt32(Craft.Value) - Convert.ToInt32(Farm.Value) - Convert.ToInt32(Detect.Value) - Convert.ToInt32(Thief.Value)
                 - Convert.ToInt32(Hiding.Value) - Convert.ToInt32(Dealing.Value) - Convert.ToInt32(Trading.Value) - Convert.ToInt32(Heal.Value);
@@ -265,7 +265,7 @@ namespace Client {
                 Trading.Maximum = Trading.Value;
                 Heal.Maximum = Heal.Value;
 
-                label10.Text = check.textline[60];
+                label10.Text = mainForm.textline[60];
             }
             if (stat > 0) {
                 ClCombat.Maximum = 100;
@@ -289,70 +289,70 @@ namespace Client {
         }
 
         private void Form2_MouseDown(object sender, MouseEventArgs e) {
-            Form1 check = Owner as Form1;
+            Form1 mainForm = Owner as Form1;
             // These hit boxes must line up with the rows drawn in Form2_Paint and with the
             // spinners beside them, so moving one means moving all three. Rows are 26 pixels
             // apart. Attribute help starts at textline[40] and skill help at textline[46], in the
             // order the rows are drawn.
             if (e.X > 9 && e.X < 130 && e.Y > 175 && e.Y < 195) {
-                label10.Text = check.textline[40];
+                label10.Text = mainForm.textline[40];
             }
             if (e.X > 9 && e.X < 130 && e.Y > 201 && e.Y < 221) {
-                label10.Text = check.textline[41];
+                label10.Text = mainForm.textline[41];
             }
             if (e.X > 9 && e.X < 130 && e.Y > 227 && e.Y < 247) {
-                label10.Text = check.textline[42];
+                label10.Text = mainForm.textline[42];
             }
             if (e.X > 9 && e.X < 130 && e.Y > 253 && e.Y < 273) {
-                label10.Text = check.textline[43];
+                label10.Text = mainForm.textline[43];
             }
             if (e.X > 9 && e.X < 130 && e.Y > 279 && e.Y < 299) {
-                label10.Text = check.textline[44];
+                label10.Text = mainForm.textline[44];
             }
             if (e.X > 9 && e.X < 130 && e.Y > 305 && e.Y < 325) {
-                label10.Text = check.textline[45];
+                label10.Text = mainForm.textline[45];
             }
             
             
 
             if (e.X > 279 && e.X < 390 && e.Y > 161 && e.Y < 181) {
-                label10.Text = check.textline[46];
+                label10.Text = mainForm.textline[46];
             }
             if (e.X > 279 && e.X < 390 && e.Y > 187 && e.Y < 207) {
-                label10.Text = check.textline[47];
+                label10.Text = mainForm.textline[47];
             }
             if (e.X > 279 && e.X < 390 && e.Y > 213 && e.Y < 233) {
-                label10.Text = check.textline[48];
+                label10.Text = mainForm.textline[48];
             }
             if (e.X > 279 && e.X < 390 && e.Y > 239 && e.Y < 259) {
-                label10.Text = check.textline[49];
+                label10.Text = mainForm.textline[49];
             }
             if (e.X > 279 && e.X < 390 && e.Y > 265 && e.Y < 285) {
-                label10.Text = check.textline[50];
+                label10.Text = mainForm.textline[50];
             }
             if (e.X > 279 && e.X < 390 && e.Y > 291 && e.Y < 311) {
-                label10.Text = check.textline[51];
+                label10.Text = mainForm.textline[51];
             }
             if (e.X > 279 && e.X < 390 && e.Y > 317 && e.Y < 337) {
-                label10.Text = check.textline[52];
+                label10.Text = mainForm.textline[52];
             }
             if (e.X > 279 && e.X < 390 && e.Y > 343 && e.Y < 363) {
-                label10.Text = check.textline[53];
+                label10.Text = mainForm.textline[53];
             }
             if (e.X > 279 && e.X < 390 && e.Y > 369 && e.Y < 389) {
-                label10.Text = check.textline[54];
+                label10.Text = mainForm.textline[54];
             }
             if (e.X > 279 && e.X < 390 && e.Y > 395 && e.Y < 415) {
-                label10.Text = check.textline[55];
+                label10.Text = mainForm.textline[55];
             }
             if (e.X > 279 && e.X < 390 && e.Y > 421 && e.Y < 441) {
-                label10.Text = check.textline[56];
+                label10.Text = mainForm.textline[56];
             }
             if (e.X > 279 && e.X < 390 && e.Y > 447 && e.Y < 467) {
-                label10.Text = check.textline[57];
+                label10.Text = mainForm.textline[57];
             }
             if (e.X > 300 && e.X < 360 && e.Y > 10 && e.Y < 30) {
-                label10.Text = check.textline[58];
+                label10.Text = mainForm.textline[58];
             }
             // Clicking the experience bar shows how much experience is left to the next level.
             if (e.X > 280 && e.X<388 && e.Y>41 && e.Y<61) {
@@ -361,12 +361,12 @@ namespace Client {
         }
 
         private void label11_Click(object sender, EventArgs e) {
-            Form1 check = Owner as Form1;
+            Form1 mainForm = Owner as Form1;
             // At level 20 no remaining amount is looked up, and 0 is shown.
             if (Player.Level != 20) {
-                label10.Text = check.textline[61] + (Player.exptable[Convert.ToInt32(Player.Level)] - Player.Exp).ToString();
+                label10.Text = mainForm.textline[61] + (Player.exptable[Convert.ToInt32(Player.Level)] - Player.Exp).ToString();
             }else {
-                label10.Text = check.textline[61] + "0";
+                label10.Text = mainForm.textline[61] + "0";
             }
         }
 
