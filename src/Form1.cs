@@ -997,7 +997,6 @@ namespace Client
                 flag1 = false;
                 double istx, isty; //istx, isty - смещение мыши относительно блока 64x32
                 int B, A; //B, А - колонка и строка
-                int mposx, mposy;
                 int Bx = 64;
                 int By = 32;
                 // Shifting by half a tile (32, 16) lines the block grid up with the diamonds as
@@ -1019,43 +1018,33 @@ namespace Client
                   A = A - 1; B = B - 1;
                   // Screen row A maps to map rows 2A (even) and 2A+1 (odd), because each drawn
                   // line of 32 pixels holds two map rows. The camera offset is added afterwards.
-                  mposy = (short)(A * 2 + 1 + CameraY);
-                  mposx = (short)(B + CameraX);
-                  sel.y = mposy;
-                  sel.x = mposx;
+                  sel.y = A * 2 + 1 + CameraY;
+                  sel.x = B + CameraX;
                  }
                 if (pix == Color.FromArgb(255, 0, 0, 255))
                  {
                   flag1 = true;
                   A = A - 1;
-                  mposy = (short)(A * 2 + 1 + CameraY);
-                  mposx = (short)(B + CameraX);
-                  sel.y = mposy;
-                  sel.x = mposx;
+                  sel.y = A * 2 + 1 + CameraY;
+                  sel.x = B + CameraX;
                  }
                 if (pix == Color.FromArgb(255, 0, 255, 0))
                  {
                   flag1 = true;
-                  mposy = (short)(A * 2 + 1 + CameraY);
-                  mposx = (short)(B + CameraX);
-                  sel.y = mposy;
-                  sel.x = mposx;
+                  sel.y = A * 2 + 1 + CameraY;
+                  sel.x = B + CameraX;
                  }
                 if (pix == Color.FromArgb(255, 255, 255, 0))
                  {
                   flag1 = true;
                   B = B - 1;
-                  mposy = (short)(A * 2 + 1 + CameraY);
-                  mposx = (short)(B + CameraX);
-                  sel.y = mposy;
-                  sel.x = mposx;
+                  sel.y = A * 2 + 1 + CameraY;
+                  sel.x = B + CameraX;
                  }
                 if (!flag1)
                  {
-                  mposy = (short)(A * 2 + CameraY);
-                  mposx = (short)(B + CameraX);
-                  sel.y = mposy;
-                  sel.x = mposx;
+                  sel.y = A * 2 + CameraY;
+                  sel.x = B + CameraX;
                  }
             }
         /// <summary>
@@ -1460,9 +1449,9 @@ namespace Client
                       // Sprite frames are cut from a sheet: the column is the current frame of the
                       // sheet's first action, and the row is the per-cell SpriteType set by
                       // scripts.
-                      rect = new Rectangle(tick[Sprite[sprnakui[yO, xO]].kolkadr[0]] * Sprite[sprnakui[yO, xO]].Width, Bot.Sprites[yO, xO].SpriteType * Sprite[sprnakui[yO, xO]].Height, (int)Sprite[sprnakui[yO, xO]].Width, (int)Sprite[sprnakui[yO, xO]].Height);
-                      if (Sprite[sprnakui[yO, xO]].Width > 64) { i1 = -1 * ((int)Sprite[sprnakui[yO, xO]].Width / 2 - 32); }
-                      else if (Sprite[sprnakui[yO, xO]].Width < 64) { i1 = (32 - (int)Sprite[sprnakui[yO, xO]].Width / 2); }
+                      rect = new Rectangle(tick[Sprite[sprnakui[yO, xO]].kolkadr[0]] * Sprite[sprnakui[yO, xO]].Width, Bot.Sprites[yO, xO].SpriteType * Sprite[sprnakui[yO, xO]].Height, Sprite[sprnakui[yO, xO]].Width, Sprite[sprnakui[yO, xO]].Height);
+                      if (Sprite[sprnakui[yO, xO]].Width > 64) { i1 = -1 * (Sprite[sprnakui[yO, xO]].Width / 2 - 32); }
+                      else if (Sprite[sprnakui[yO, xO]].Width < 64) { i1 = (32 - Sprite[sprnakui[yO, xO]].Width / 2); }
                       else { i1 = 0; }
                       g.DrawImage(Sprite[sprnakui[yO, xO]].bmp, x0 - 32 + i1, y0 - 16 - (Sprite[sprnakui[yO, xO]].Height - 32), rect, GraphicsUnit.Pixel);
                       sprhere = false;
@@ -1474,7 +1463,7 @@ namespace Client
                       // The actor frame row is its actionT (facing plus state), and its column
                       // comes from that row's frame count. tabX and tabY add the sub-step walking
                       // offset.
-                      rect = new Rectangle(tick[Sprite[sprid].kolkadr[i2]] * Sprite[sprid].Width, i2 * Sprite[sprid].Height, (int)Sprite[sprid].Width, (int)Sprite[sprid].Height);
+                      rect = new Rectangle(tick[Sprite[sprid].kolkadr[i2]] * Sprite[sprid].Width, i2 * Sprite[sprid].Height, Sprite[sprid].Width, Sprite[sprid].Height);
                       if (Sprite[sprid].Width > 64) { i1 = -1 * (Sprite[sprid].Width / 2 - 32); }
                       else if (Sprite[sprid].Width < 64) { i1 = (32 - Sprite[sprid].Width / 2); }
                       else { i1 = 0; }
@@ -1554,7 +1543,7 @@ namespace Client
                      }
                     if (sprhere)
                      {
-                      rect = new Rectangle(tick[Sprite[sprnakui[yO + 1, xO]].kolkadr[0]] * Sprite[sprnakui[yO + 1, xO]].Width, Bot.Sprites[yO + 1, xO].SpriteType * Sprite[sprnakui[yO + 1, xO]].Height, (int)Sprite[sprnakui[yO + 1, xO]].Width, (int)Sprite[sprnakui[yO + 1, xO]].Height);
+                      rect = new Rectangle(tick[Sprite[sprnakui[yO + 1, xO]].kolkadr[0]] * Sprite[sprnakui[yO + 1, xO]].Width, Bot.Sprites[yO + 1, xO].SpriteType * Sprite[sprnakui[yO + 1, xO]].Height, Sprite[sprnakui[yO + 1, xO]].Width, Sprite[sprnakui[yO + 1, xO]].Height);
                       if (Sprite[sprnakui[yO + 1, xO]].Width > 64) { i1 = -1 * (Sprite[sprnakui[yO + 1, xO]].Width / 2 - 32); }
                       else if (Sprite[sprnakui[yO + 1, xO]].Width < 64) { i1 = (32 - Sprite[sprnakui[yO + 1, xO]].Width / 2); }
                       else { i1 = 0; }
@@ -1565,7 +1554,7 @@ namespace Client
                         {
                             sprid = Act[actnakui[yO + 1, xO]].sprID;
                             i2 = Bot.actionT[actnakui[yO + 1, xO]];
-                            rect = new Rectangle(tick[Sprite[sprid].kolkadr[i2]] * Sprite[sprid].Width, i2 * Sprite[sprid].Height, (int)Sprite[sprid].Width, (int)Sprite[sprid].Height);
+                            rect = new Rectangle(tick[Sprite[sprid].kolkadr[i2]] * Sprite[sprid].Width, i2 * Sprite[sprid].Height, Sprite[sprid].Width, Sprite[sprid].Height);
                             if (Sprite[sprid].Width > 64) { i1 = -1 * (Sprite[sprid].Width / 2 - 32); }
                             else if (Sprite[sprid].Width < 64) { i1 = (32 - Sprite[sprid].Width / 2); }
                             else { i1 = 0; }
