@@ -134,7 +134,7 @@ namespace Client
        Font Arial16FontB = new Font("Arial", 16, System.Drawing.FontStyle.Bold);
        Font Arial12Font = new Font("Arial", 12);
        Font Arial12FontB = new Font("Arial", 12, System.Drawing.FontStyle.Bold);
-       Font Arial10Font = new Font("Arial", 10, System.Drawing.FontStyle.Bold);
+       Font Arial10FontB = new Font("Arial", 10, System.Drawing.FontStyle.Bold);
        Font Arial8Font = new Font("Arial", 8);
        
        
@@ -662,7 +662,7 @@ namespace Client
             FileInfo f;
             short x1, y1, l;
             short q, q2 = 0, q3 = 0, q4 = 0;
-            short j, k_, i1;
+            short j, k, i1;
             byte b1, b2, b3, code;
             byte komanda1 = 0;
             byte iL = 0; //Линия текстового скрипта
@@ -742,7 +742,7 @@ namespace Client
             l = (short)filename.LastIndexOf("\\");
             j = (short)(filename.Length - l - 5);
             strline = filename.Substring(l + 1, j)+".txt";
-            using (StreamReader txt = File.OpenText(@"script\\"+strline))
+            using (StreamReader txt = File.OpenText(@"script\"+strline))
             {
                 // Script lines are either key=value or Command(args)rest. A line holding both '='
                 // and '(' is processed by both branches.
@@ -750,7 +750,7 @@ namespace Client
                     {
                         strline = txt.ReadLine();
                         j = (short)strline.IndexOf('=');
-                        k_ = (short)strline.IndexOf('(');
+                        k = (short)strline.IndexOf('(');
                         if (j > 0) //=
                         {
                             komanda = strline.Substring(0, j);
@@ -842,10 +842,10 @@ namespace Client
                                     WorldMap.trig[q4, q3].enable = true;
                                 }
                         }//j>0 =
-                        if (k_ > 0) // (
+                        if (k > 0) // (
                          {
-                             komanda = strline.Substring(0, k_);
-                             value = strline.Substring(k_ + 1);
+                             komanda = strline.Substring(0, k);
+                             value = strline.Substring(k + 1);
                              i1 = (short)value.IndexOf(')');
                              // ChangeActT(actor)state compiles to opcode 2. The value after the
                              // closing parenthesis starts at i1+2, so exactly one separator
@@ -1603,11 +1603,11 @@ namespace Client
             //Рисуем интерфейс
             g.FillRectangle(brush_haki, 0, pictureBox1.Height - 215, pictureBox1.Width, 215);
             g.DrawRectangle(pen_DH, 10, pictureBox1.Height - 180, 150, 40);
-            g.DrawString("TPers", Arial10Font, Brush_DH, 20, pictureBox1.Height - 170);
+            g.DrawString("TPers", Arial10FontB, Brush_DH, 20, pictureBox1.Height - 170);
             g.DrawRectangle(pen_DH, 10, pictureBox1.Height - 120, 150, 40);
-            g.DrawString("TMap", Arial10Font, Brush_DH, 20, pictureBox1.Height - 110);
+            g.DrawString("TMap", Arial10FontB, Brush_DH, 20, pictureBox1.Height - 110);
             g.DrawRectangle(pen_DH, 10, pictureBox1.Height - 60, 150, 40);
-            g.DrawString("TAren", Arial10Font, Brush_DH, 20, pictureBox1.Height - 50);
+            g.DrawString("TAren", Arial10FontB, Brush_DH, 20, pictureBox1.Height - 50);
 
             //Рисуем меню
             if (trigger.menu)
@@ -2043,7 +2043,7 @@ namespace Client
                    if (wmap[y, x].type > 7 && wmap[y, x].type < 11)
                     {
                       g.DrawEllipse(pen_Blue2, i + 6, j + 4, 8, 8);
-                      g.DrawString(wmap[y, x].desc, Arial10Font, BlackBrush, i + 4, j + 10);
+                      g.DrawString(wmap[y, x].desc, Arial10FontB, BlackBrush, i + 4, j + 10);
                     }
                  x = x + 1;
                  }
@@ -2135,7 +2135,7 @@ namespace Client
             FileInfo f;
             byte[] namaeva = new byte[30];
             {
-                if ((f = new System.IO.FileInfo(@"maps\\world.wmap")) != null)
+                if ((f = new System.IO.FileInfo(@"maps\world.wmap")) != null)
                 {
                  using (BinaryReader br = new BinaryReader(f.OpenRead()))
                   {
@@ -2237,7 +2237,7 @@ namespace Client
         /// </summary>
         private void Form1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 if (trigger.contin)
                 {

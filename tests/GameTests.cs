@@ -251,12 +251,12 @@ namespace Client.Tests
                 form.game_click(MouseButtons.Left, 50, h - 40);
                 Assert.Equal(0, Game.Get<byte>(form, "mainscr"));
                 Assert.True(Bot.Pause);
-                KeyPress(form, (char)27);
+                KeyPress(form, (char)Keys.Escape);
                 Assert.Equal(1, Game.Get<byte>(form, "mainscr"));
                 Assert.False(Bot.Pause);
-                KeyPress(form, (char)27);
+                KeyPress(form, (char)Keys.Escape);
                 Assert.Equal(0, Game.Get<byte>(form, "mainscr"));
-                KeyPress(form, (char)27);
+                KeyPress(form, (char)Keys.Escape);
                 Assert.Equal(1, Game.Get<byte>(form, "mainscr"));
                 for (int i = 0; i < 30; i++)
                     form.label1.Text += "Вы видите: трава\n";
