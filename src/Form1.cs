@@ -661,7 +661,7 @@ namespace Client
         {
             FileInfo f;
             short x1, y1, l;
-            short q, q2 = 0, q3 = 0, q4 = 0;
+            short q, offset = 0, col = 0, row = 0;
             short j, k, i1;
             byte b1, b2, b3, code;
             byte komanda1 = 0;
@@ -792,25 +792,25 @@ namespace Client
                                 CameraY = Convert.ToInt16(value.Substring(i1 + 1));
                             }
                             // Sprite= and Trigger= both set the current target cell as row;column
-                            // in q4;q3. Every following OnIdle/OnUse/OnInfo/OnBreak/OnMove refers
+                            // in row;col. Every following OnIdle/OnUse/OnInfo/OnBreak/OnMove refers
                             // to that cell until the next Sprite= or Trigger= line.
                             if (komanda == "Sprite")
                                 {
                                     value = strline.Substring(j + 1);
                                     i1 = (short)value.IndexOf(';');
-                                    q4 = Convert.ToInt16(value.Substring(0, i1));
-                                    q3 = Convert.ToInt16(value.Substring(i1 + 1));
+                                    row = Convert.ToInt16(value.Substring(0, i1));
+                                    col = Convert.ToInt16(value.Substring(i1 + 1));
                                 }
                             if (komanda == "Trigger")
                                 {
                                     value = strline.Substring(j + 1);
                                     i1 = (short)value.IndexOf(';');
-                                    q4 = Convert.ToInt16(value.Substring(0, i1));
-                                    q3 = Convert.ToInt16(value.Substring(i1 + 1));
+                                    row = Convert.ToInt16(value.Substring(0, i1));
+                                    col = Convert.ToInt16(value.Substring(i1 + 1));
                                 }
                             if ((komanda == "OnIdle"))
                                 {
-                                    Bot.Sprites[q4, q3].SpriteType = Convert.ToInt16(strline.Substring(j + 1));
+                                    Bot.Sprites[row, col].SpriteType = Convert.ToInt16(strline.Substring(j + 1));
                                 }
                             // The number after '=' is the count of command lines that follow, and
                             // each line takes 4 bytes. More lines than declared overflow the array
@@ -818,28 +818,28 @@ namespace Client
                             if (komanda == "OnUse")
                                 {
                                     // komanda1 chooses which byte array the following command
-                                    // lines are copied into, and q2 is the write offset within it,
-                                    // reset to 0 for every new block.
-                                    komanda1 = 1; q2 = 0;
-                                    Bot.Sprites[q4, q3].use = new byte[Convert.ToInt16(strline.Substring(j + 1)) * 4]; //Кол-во строк скрипта
+                                    // lines are copied into, and offset is the write position
+                                    // within it, reset to 0 for every new block.
+                                    komanda1 = 1; offset = 0;
+                                    Bot.Sprites[row, col].use = new byte[Convert.ToInt16(strline.Substring(j + 1)) * 4]; //Кол-во строк скрипта
                                 }
                             if (komanda == "OnInfo")
                                 {
-                                    komanda1 = 2; q2 = 0;
-                                    Bot.Sprites[q4, q3].info = new byte[Convert.ToInt16(strline.Substring(j + 1)) * 4];
+                                    komanda1 = 2; offset = 0;
+                                    Bot.Sprites[row, col].info = new byte[Convert.ToInt16(strline.Substring(j + 1)) * 4];
                                 }
                             if (komanda == "OnBreak")
                                 {
-                                    komanda1 = 3; q2 = 0;
-                                    Bot.Sprites[q4, q3].attak = new byte[Convert.ToInt16(strline.Substring(j + 1)) * 4];
+                                    komanda1 = 3; offset = 0;
+                                    Bot.Sprites[row, col].attak = new byte[Convert.ToInt16(strline.Substring(j + 1)) * 4];
                                 }
                             // OnMove makes the cell a walk-on trigger. timer1_Tick runs its pass
                             // script when Bot.runTrig is set.
                             if ((komanda == "OnMove"))
                                 {
-                                    komanda1 = 11; q2 = 0;
-                                    WorldMap.trig[q4, q3].pass = new byte[Convert.ToInt16(strline.Substring(j + 1)) * 4];
-                                    WorldMap.trig[q4, q3].enable = true;
+                                    komanda1 = 11; offset = 0;
+                                    WorldMap.trig[row, col].pass = new byte[Convert.ToInt16(strline.Substring(j + 1)) * 4];
+                                    WorldMap.trig[row, col].enable = true;
                                 }
                         }//j>0 =
                         if (k > 0) // (
@@ -913,21 +913,21 @@ namespace Client
                             // only counted.
                             if (komanda1 == 1) //запись команды
                                 {
-                                System.Array.Copy(c, 0, Bot.Sprites[q4, q3].use, q2, 4);
+                                System.Array.Copy(c, 0, Bot.Sprites[row, col].use, offset, 4);
                                 }
                             if (komanda1 == 2)
                                 {
-                                System.Array.Copy(c, 0, Bot.Sprites[q4, q3].info, q2, 4);
+                                System.Array.Copy(c, 0, Bot.Sprites[row, col].info, offset, 4);
                                 }
                            if (komanda1 == 3)
                                 {
-                                System.Array.Copy(c, 0, Bot.Sprites[q4, q3].attak, q2, 4);
+                                System.Array.Copy(c, 0, Bot.Sprites[row, col].attak, offset, 4);
                                 }
                            if (komanda1 == 11)
                                 {
-                                System.Array.Copy(c, 0, WorldMap.trig[q4, q3].pass, q2, 4);
+                                System.Array.Copy(c, 0, WorldMap.trig[row, col].pass, offset, 4);
                                 }
-                           q2 = (short)(q2 + 4);
+                           offset = (short)(offset + 4);
                           }//If
                         }//Цикл по строкам скрипта
                     }//using
@@ -1658,7 +1658,7 @@ namespace Client
        /// </summary>
        public void game_time()
         {
-            for (int i = 2; i < 21; i++)
+            for (int i = 2; i < tick.Length; i++)
                 {
                     tick[i]++;
                     if (tick[i] == i)

@@ -247,11 +247,11 @@ namespace Client {
 
         private void ClCombat_ValueChanged(object sender, EventArgs e) {
             Form1 mainForm = Owner as Form1;
-            int stat = Convert.ToInt32(Player.Level * 10) + 42 - Convert.ToInt32(ClCombat.Value) - Convert.ToInt32(RnAtk.Value) - Convert.ToInt32(Defense.Value)
+            int skill = Convert.ToInt32(Player.Level * 10) + 42 - Convert.ToInt32(ClCombat.Value) - Convert.ToInt32(RnAtk.Value) - Convert.ToInt32(Defense.Value)
                 - Convert.ToInt32(Alch.Value) - Convert.ToInt32(Craft.Value) - Convert.ToInt32(Farm.Value) - Convert.ToInt32(Detect.Value) - Convert.ToInt32(Thief.Value)
                 - Convert.ToInt32(Hiding.Value) - Convert.ToInt32(Dealing.Value) - Convert.ToInt32(Trading.Value) - Convert.ToInt32(Heal.Value);
             // The skill pool is pinned the same way, with 100 as the normal cap per skill.
-            if (stat == 0) {
+            if (skill == 0) {
                 ClCombat.Maximum = ClCombat.Value;
                 RnAtk.Maximum = RnAtk.Value;
                 Defense.Maximum = Defense.Value;
@@ -267,7 +267,7 @@ namespace Client {
 
                 label10.Text = mainForm.textline[60];
             }
-            if (stat > 0) {
+            if (skill > 0) {
                 ClCombat.Maximum = 100;
                 RnAtk.Maximum = 100;
                 Defense.Maximum = 100;
