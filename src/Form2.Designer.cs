@@ -41,7 +41,7 @@ namespace Client {
             base.Dispose(disposing);
         }
 
-        #region Kod, der vom Windows Form-Designer generiert wird
+        #region Windows Form Designer generated code
 
         private void InitializeComponent() {
             this.STR = new System.Windows.Forms.NumericUpDown();
