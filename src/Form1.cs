@@ -2282,8 +2282,8 @@ namespace Client
         }
         private void label1_SizeChanged(object sender, EventArgs e)
         {
-            // Keeps the message log scrolled to the newest line as the label grows.
-            panel1.VerticalScroll.Value = panel1.VerticalScroll.Maximum;
+            // Keeps the message log scrolled to the newest line as the label grows past the panel.
+            if (label1.Height > panel1.ClientSize.Height) panel1.VerticalScroll.Value = panel1.VerticalScroll.Maximum;
         }
         
 	}

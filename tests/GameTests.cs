@@ -265,6 +265,15 @@ namespace Client.Tests
                 Assert.InRange(form.label1.Width, 100, 300);
                 Assert.True(form.label1.Top < 0);
                 Assert.InRange(form.label1.Bottom, 0, log.ClientSize.Height + 3);
+                // Ровно десять строк, затем новая карта: её сообщения видны с верха журнала.
+                form.label1.Text = "";
+                for (int i = 0; i < 10; i++)
+                    form.label1.Text += "Вы видите: трава\n";
+                Application.DoEvents();
+                form.openmap(Forest, 1);
+                form.label1.Text += "Вы видите: трава\n";
+                Application.DoEvents();
+                Assert.InRange(form.label1.Top, 0, log.ClientSize.Height);
             }
         }
 
